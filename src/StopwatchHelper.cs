@@ -30,8 +30,7 @@ namespace Logger
         {
             get
             {
-                // A missing key yields null from the Hashtable; the catch covers a null key or a
-                // cleared table.
+                // A missing key yields null from the Hashtable; the catch covers a null key.
                 try
                 {
                     return ((StopwatchHelper)_stopwatches[_key]);
@@ -95,9 +94,6 @@ namespace Logger
             if (_stopwatches != null)
             {
                 _stopwatches.Clear();
-                // After this, CreateLap and the Lap setter throw because the table is null, and
-                // the Lap getter returns null.
-                _stopwatches = null;
             }
         }
 

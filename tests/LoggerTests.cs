@@ -116,6 +116,12 @@ namespace Logger.Tests
 			Assert.Same(stored, watch.Lap);
 
 			Assert.Throws<ArgumentException>(() => watch.CreateLap("one"));
+
+			watch.ClearLaps();
+			watch.setLapName("one");
+			Assert.Null(watch.Lap);
+			watch.CreateLap("one");
+			Assert.True(watch.Lap.IsRunning);
 		}
 	}
 }
