@@ -27,10 +27,11 @@ namespace Logger.Tests
 		/// </summary>
 		private static LoggingEvent WaitFor(string message)
 		{
+			MemoryAppender memory = Memory();
 			DateTime deadline = DateTime.Now.AddSeconds(5);
 			do
 			{
-				foreach (LoggingEvent logged in Memory().GetEvents())
+				foreach (LoggingEvent logged in memory.GetEvents())
 				{
 					if (message.Equals(logged.MessageObject))
 					{
