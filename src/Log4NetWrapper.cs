@@ -24,8 +24,7 @@ namespace Logger
 
 		public static Log4NetWrapper CreateInstance(string loggerName)
 		{
-			Log4NetWrapper log = null;
-			log = (Log4NetWrapper)_items[loggerName];
+			Log4NetWrapper log = (Log4NetWrapper)_items[loggerName];
 			
 			if (log == null)
 			{
